@@ -1,0 +1,31 @@
+using UnityEngine;
+using System;
+
+#region Level
+[Serializable]
+public class LevelInfo {
+
+    public int BackGround;
+    public int BackGroundWorldNr;
+    public Vector3 Offcet;
+}
+#endregion
+
+#region LevelItem
+/// <summary>
+/// Serializable so the editor can store and reload level items.
+/// </summary>
+[Serializable]
+public class LevelItem
+{
+    public int Typ;
+    public Vector3 Pos;
+    public int ValueOne;
+    public int ValueTwo;
+    public Quaternion StartDirection;
+    public float Speed;
+    public float RotationSpeed;
+    public float ReturnTime;
+
+}
+#endregion
