@@ -73,9 +73,8 @@ public class ButtonPickLevel : MonoBehaviour {
 	}
 	void OnEnable () {
 		
-		// OnEnable reads GetComponent<tk2dSprite>() here and below, while Start destroys that
-		// component on this object.
-		ImgSize = GetComponent<tk2dSprite>().GetBounds().extents - ChangeImgSize;
+		// Start destroys this object's sprite, so from then on Img stands in for it here and below.
+		ImgSize = (Img ? Img : GetComponent<tk2dSprite>()).GetBounds().extents - ChangeImgSize;
 		
 		ImgStar1.gameObject.active = false;
 		ImgStar2.gameObject.active = false;
@@ -112,7 +111,7 @@ public class ButtonPickLevel : MonoBehaviour {
 		// Locked when total stars are below the level index; a locked level uses sprite id 1.
 		if(GSettings.TotalPoints< Level){
 			LevelActive = false;
-			GetComponent<tk2dSprite>().spriteId = 1;
+			(Img ? Img : GetComponent<tk2dSprite>()).spriteId = 1;
 		}
 		
 	}

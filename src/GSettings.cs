@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class GSettings {
 
-	public static List<LevelI> LevelInfo;
+	public static List<LevelInfo> LevelInfo;
 
 	/// <summary>
 	/// These are the design dimensions, and GameSettings.Awake replaces them with its Size.

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public class GameSettings : MonoBehaviour {
 	
-	public List< LevelI > LevelInfo;	
+	public List< LevelInfo > LevelInfo;	
 	
 	public int  TotalPoints;
 	

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 #region Level
 [Serializable]
@@ -8,6 +9,10 @@ public class LevelInfo {
     public int BackGround;
     public int BackGroundWorldNr;
     public Vector3 Offcet;
+    public Vector3 StartPos;
+    public float Silver;
+    public float Gold;
+    public List<LevelItem> Items;
 }
 #endregion
 
