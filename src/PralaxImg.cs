@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Parallax image: stands at startPos moved by the game camera's position times Value.
+/// Parallax image: stands at startPos moved by the game camera's position times Value, placed after
+/// the camera has moved.
 /// </summary>
 public class PralaxImg : MonoBehaviour {
 	
@@ -13,7 +14,7 @@ public class PralaxImg : MonoBehaviour {
 		startPos = transform.position;
 	}
 	
-	void Update () {
+	void LateUpdate () {
 		
 		if(DontUsePara){
 			transform.position = startPos;

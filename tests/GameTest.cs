@@ -23,7 +23,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt"));
-		foreach (KeyValuePair<FieldInfo, object> field in launch) field.Key.SetValue(null, field.Value);
+		Launch();
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.seed = 1;
 		Application.genuine = true;
@@ -31,9 +31,16 @@ public abstract class GameTest : IDisposable
 		Scenes.Register();
 	}
 
-	/// <summary>The menu scene with its first fade done.</summary>
+	/// <summary>The game's statics as the program starts; saved settings stay.</summary>
+	static void Launch()
+	{
+		foreach (KeyValuePair<FieldInfo, object> field in launch) field.Key.SetValue(null, field.Value);
+	}
+
+	/// <summary>The menu scene, started anew, with its first fade done.</summary>
 	protected static void Menu()
 	{
+		Launch();
 		Host.Start(1);
 		Play("wait 1.5");
 	}
@@ -46,9 +53,10 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>The game at a level, started by the menu as a picked level starts it.</summary>
-	protected static void Level(int level)
+	protected static void Level(int level, int controlLevel = 0)
 	{
 		Menu();
+		GameHelper.ControlLevel = controlLevel;
 		GameHelper.GameLevel = level;
 		GSettings.MenyIndex = 2;
 		Play("wait 0.1");
