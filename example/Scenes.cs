@@ -34,7 +34,7 @@ public static class Scenes
 			Level(0, 20, 8, Item(0, 512, 550), Item(0, 512, 480), Item(1, 850, 400), Item(2, 150, 300)),
 			Level(1, 20, 8, Item(0, 800, 400), Item(2, 470, 450)),
 			Level(0, 25, 10, Item(0, 512, 550), Item(0, 512, 480), Item(0, 512, 410)),
-			Level(1, 25, 10, Item(0, 512, 550), Item(1, 300, 500), Item(0, 512, 480)),
+			Level(1, 25, 10, Item(1, 512, 640), Item(0, 512, 550), Item(0, 512, 480)),
 			Level(0, 30, 12, Item(0, 512, 550), Item(0, 600, 480), Item(0, 512, 410)),
 			Level(1, 30, 12, Item(0, 512, 550), Item(0, 420, 480), Item(2, 150, 300)),
 		};
@@ -103,9 +103,6 @@ public static class Scenes
 		PlayerRandomMovment figure = Sprite("Menu figure", menu, -300, 0, 30, 80, 80).gameObject.AddComponent<PlayerRandomMovment>();
 		figure.Speed = 100;
 		figure.RandomPos = new Vector3(50, 0, 0);
-		FlyAround star = Sprite("Circling star", menu, 300, 100, 31, 40, 40).gameObject.AddComponent<FlyAround>();
-		star.Speed = 100;
-		star.RoationSpeed = 90;
 		return menu;
 	}
 
@@ -254,6 +251,9 @@ public static class Scenes
 			flyer.Animations.Add(Animation(Clip(true, 80 + i * 2, 81 + i * 2), Clip(false, 96 + i)));
 
 		Sprite("Star cloud", game, 512, 300, 72, 600, 400).gameObject.AddComponent<PralaxImg>().Value = 0.5f;
+		FlyAround comet = Sprite("Circling comet", game, 300, 600, 73, 40, 40).gameObject.AddComponent<FlyAround>();
+		comet.Speed = 100;
+		comet.RoationSpeed = 90;
 		return Host.Prefab(game);
 	}
 

@@ -16,11 +16,24 @@ public class GameTests : GameTest
 		Play("wait 0.8");
 		Assert.Equal(1, GameHelper.CurrentPoint);
 		Assert.True(Player.Grav < 0);
-		Assert.False(Shown("White star(Clone)") && GameHelper.Items[0].gameObject.active);
+		Assert.False(GameHelper.Items[0].gameObject.active);
 		Timer timer = Find<Timer>("Timer");
 		Assert.Equal(11, timer.StartLeftCenter.spriteId);
 		Assert.Equal(new[] { 10, 11 }, new[] { timer.img1.spriteId, timer.img2.spriteId });
 		Assert.Equal(Player.transform.position - new Vector3(512, 300, 0), Camera);
+	}
+
+	[Fact]
+	public void ARedStarPushesAndHidesWithoutAPoint()
+	{
+		Level(3);
+		Play("wait 0.5");
+		Assert.Contains("sound: red star at volume 1", Printed);
+		Assert.Equal(0, GameHelper.CurrentPoint);
+		Assert.True(Player.Grav < 0);
+		Assert.False(GameHelper.Items[0].gameObject.active);
+		Play("key Space 0.3");
+		Assert.True(GameHelper.Items[0].gameObject.active);
 	}
 
 	[Fact]
@@ -252,9 +265,14 @@ public class GameTests : GameTest
 		Assert.Equal(Find("Background holder").transform.position + new Vector3(512, 300, 0), Find("Background").transform.position);
 		Vector3 cloud = Find("Star cloud").transform.position;
 		Assert.Equal(new Vector3(512, 300, 0) + Camera * 0.5f, cloud);
+		Vector3 comet = Find("Circling comet").transform.position;
+		Play("wait 1");
+		Assert.True(Vector3.Distance(comet, Find("Circling comet").transform.position) > 50);
 		Play("wait 3");
+		Assert.True(Vector3.Distance(comet, Find("Circling comet").transform.position) < 5);
+		Play("wait 1.6");
 		Assert.True(Find<tk2dSprite>("Speech bubble").color.a > 0);
-		Play("wait 5");
+		Play("wait 4");
 		Assert.Equal(31, Player.GetComponent<tk2dSprite>().spriteId);
 		for (int i = 0; i < 100 && !Shown("Flyer sprite"); i++) Play("wait 0.1");
 		Vector3 flyer = Find("Flyer").transform.position;

@@ -178,7 +178,9 @@ public class MenuTests : GameTest
 		Assert.False(first.Okej);
 		Assert.True(Vector3.Distance(new Vector3(362, 200, 0), third.transform.position) < 10);
 		Assert.True(first.C.a < 0.1f);
-		Assert.False(Find("Planet 1 image").GetComponent<tk2dSprite>().renderer.enabled && first.C.a == 0);
+		tk2dSprite image = Find<tk2dSprite>("Planet 3 image");
+		Assert.Equal(third.C, image.color);
+		Assert.Equal(320 * third.Scale, image.scale.x, 0.01f);
 	}
 
 	[Fact]

@@ -117,7 +117,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 		/// <summary>Brings the components that the type requires; a live object wakes the new one at once.</summary>
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (!components.Any(r.type.IsInstanceOfType)) AddComponent(r.type);
