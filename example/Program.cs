@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -11,10 +12,11 @@ public static class Program
 {
 	const float Step = 1f / 60;
 
-	public static void Main()
+	/// <summary>The argument <c>touch</c> builds the player as on a touch device.</summary>
+	public static void Main(string[] args)
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		Scenes.Register();
+		Scenes.Register(args.Contains("touch"));
 		Host.Start(0);
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null) Run(line);

@@ -8,8 +8,12 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	public static void Register()
+	/// <summary>Builds the Player as on a touch device, with no keyboard script.</summary>
+	static bool touchDevice;
+
+	public static void Register(bool touch = false)
 	{
+		touchDevice = touch;
 		Host.Scenes.Clear();
 		Host.Scenes.Add(Splash);
 		Host.Scenes.Add(Menu);
@@ -35,7 +39,7 @@ public static class Scenes
 			Level(1, 20, 8, Item(0, 800, 400), Item(2, 470, 450)),
 			Level(0, 25, 10, Item(0, 512, 550), Item(0, 512, 480), Item(0, 512, 410)),
 			Level(1, 25, 10, Item(1, 512, 640), Item(0, 512, 550), Item(0, 512, 480)),
-			Level(0, 30, 12, Item(0, 512, 550), Item(0, 600, 480), Item(0, 512, 410)),
+			Level(0, 30, 12, Column()),
 			Level(1, 30, 12, Item(0, 512, 550), Item(0, 420, 480), Item(2, 150, 300)),
 		};
 		settings.Size = new Vector2(1024, 600);
@@ -101,7 +105,7 @@ public static class Scenes
 		info.Back2 = KButton("Back 2", info, -1000);
 
 		PlayerRandomMovment figure = Sprite("Menu figure", menu, -300, 0, 30, 80, 80).gameObject.AddComponent<PlayerRandomMovment>();
-		figure.Speed = 100;
+		figure.Speed = -100;
 		figure.RandomPos = new Vector3(50, 0, 0);
 		return menu;
 	}
@@ -259,7 +263,7 @@ public static class Scenes
 
 	static Player Player(GameObject game)
 	{
-		tk2dAnimatedSprite sprite = Animated("Player", game, 512, 700, Clip(true, 30), Clip(false, 31, 32, 31));
+		tk2dAnimatedSprite sprite = Animated("Player", game, 512, 700, Clip(true, 30), Clip(false, 31, 32, 30));
 		GameObject g = sprite.gameObject;
 		Player player = g.AddComponent<Player>();
 		player.anim = sprite;
@@ -269,7 +273,7 @@ public static class Scenes
 		player.SlowDownSpeed = 300;
 		g.AddComponent<Rotate>();
 		g.AddComponent<MouseSideController2>();
-		g.AddComponent<KeyBord>();
+		if (!touchDevice) g.AddComponent<KeyBord>();
 		g.AddComponent<MouseSideController>();
 		MouseCirkle circle = g.AddComponent<MouseCirkle>();
 		circle.Img = Host.Prefab(Sprite("Control circle", null, 0, 0, 33, 100, 100).gameObject);
@@ -379,6 +383,14 @@ public static class Scenes
 	/// <summary>Stars push by 350 within 50; a black hole pulls by 800 within 250.</summary>
 	static LevelItem Item(int typ, float x, float y) => new LevelItem {
 		Typ = typ, Pos = new Vector3(x, y, 0), StartDirection = Quaternion.identity, ValueOne = typ == 2 ? 800 : 350, ValueTwo = typ == 2 ? 250 : 50 };
+
+	/// <summary>A rising column of 18 white stars, each push carrying the player into the next.</summary>
+	static LevelItem[] Column()
+	{
+		LevelItem[] column = new LevelItem[18];
+		for (int i = 0; i < column.Length; i++) column[i] = Item(0, 512, 550 + i * 60);
+		return column;
+	}
 
 	static List<int> Digits() => new List<int> { 10, 11, 12, 13, 14, 15, 16, 17, 18, 19 };
 

@@ -30,17 +30,17 @@ public class MouseCirkle : MonoBehaviour {
             tempPos.y = Input.mousePosition.y - (Screen.height * ScalePos.y - Offcet.y);
             tempPos.x = Mathf.Clamp(tempPos.x, -50, 50);
             // Y is clamped to -50..0, so only pulling below the centre counts; after dividing by
-            // 50, DownSpeed stays in -1..0.
+            // 50, the pull below the centre is the DownValue, 0..1.
             tempPos.y = Mathf.Clamp(tempPos.y, -50, 0);
             // Maps the clamped range to -1..1; for example, x = 25 gives MovmentDir 0.5.
             tempPos = tempPos / 50;
             player.MovmentDir = tempPos.x;
-            player.DownSpeed = tempPos.y;
+            player.DownValue = -tempPos.y;
         }
         else
         {
             player.MovmentDir = 0;
-            player.DownSpeed = 0;
+            player.DownValue = 0;
         }
     }
 }

@@ -68,8 +68,13 @@ public class GameTests : GameTest
 	{
 		Level(2, 2);
 		Assert.True(Shown("Control circle(Clone)"));
-		Play("press 930 120", "wait 0.5");
+		float grav = Player.Grav;
+		Play("press 870 70", "wait 0.2");
+		Assert.Equal(1, Player.DownValue);
+		Assert.True(Player.Grav - grav > 100);
+		Play("move 930 120", "wait 0.5");
 		Assert.Equal(1, Player.MovmentDir);
+		Assert.Equal(0, Player.DownValue);
 		Assert.True(Player.transform.position.x > 520);
 		Play("release");
 		Assert.Equal(0, Player.MovmentDir);
@@ -78,9 +83,8 @@ public class GameTests : GameTest
 	[Fact]
 	public void TouchesSteerWhereNoKeyboardIs()
 	{
+		Scenes.Register(touch: true);
 		Level(2);
-		// The keyboard script sets the direction every frame; a touch device has it off.
-		Player.GetComponent<KeyBord>().enabled = false;
 		Play("touch 1000 300 0.5");
 		Assert.True(Player.transform.position.x > 520);
 		Play("touch 512 30 0.1");
@@ -251,9 +255,14 @@ public class GameTests : GameTest
 	{
 		Menu();
 		Transform figure = Find("Menu figure").transform;
-		float y = figure.localPosition.y;
-		Play("wait 0.5");
-		Assert.NotEqual(y, figure.localPosition.y);
+		float low = 0, high = 0;
+		for (int i = 0; i < 60; i++)
+		{
+			Play("wait 0.1");
+			low = System.Math.Min(low, figure.localPosition.y);
+			high = System.Math.Max(high, figure.localPosition.y);
+		}
+		Assert.True(low < -100 && low > -150 && high <= 0 && figure.localPosition.y > low);
 
 		GameHelper.GameLevel = 2;
 		GSettings.MenyIndex = 2;
@@ -272,8 +281,11 @@ public class GameTests : GameTest
 		Assert.True(Vector3.Distance(comet, Find("Circling comet").transform.position) < 5);
 		Play("wait 1.6");
 		Assert.True(Find<tk2dSprite>("Speech bubble").color.a > 0);
-		Play("wait 4");
-		Assert.Equal(31, Player.GetComponent<tk2dSprite>().spriteId);
+		tk2dSprite eyes = Player.GetComponent<tk2dSprite>();
+		for (int i = 0; i < 60 && eyes.spriteId == 30; i++) Play("wait 0.1");
+		Assert.Equal(31, eyes.spriteId);
+		Play("wait 0.5");
+		Assert.Equal(30, eyes.spriteId);
 		for (int i = 0; i < 100 && !Shown("Flyer sprite"); i++) Play("wait 0.1");
 		Vector3 flyer = Find("Flyer").transform.position;
 		Play("wait 0.1");
@@ -290,7 +302,7 @@ public class GameTests : GameTest
 	[Fact]
 	public void HintsFadeInAndAreMarkedSeenAfterEnoughPoints()
 	{
-		Level(2);
+		Level(4);
 		Play("wait 0.1");
 		Vector3 camera = Camera;
 		Assert.Equal(camera + new Vector3(512, 40, 0), Find("Help down").transform.position);
@@ -301,12 +313,11 @@ public class GameTests : GameTest
 		Play("wait 0.3");
 		Assert.True(hint.color.a > alpha);
 
-		Play("click 60 540", "wait 0.1");
-		Assert.True(Shown("Restart(Clone)"));
-
-		Find<HelpButton>("Hints").Timer = 19.5f;
-		Play("wait 1");
+		Play("wait 6");
 		Assert.False(Shown("Hints"));
 		Assert.Equal(1, PlayerPrefs.GetInt("GameHelper"));
+
+		Play("click 60 540", "wait 0.1");
+		Assert.True(Shown("Restart(Clone)"));
 	}
 }
