@@ -36,7 +36,7 @@ public static class Program
 		{
 			case "wait": Wait(Number(1)); break;
 			case "click": Mouse(Number(1), Number(2), true); Mouse(Number(1), Number(2), false); break;
-			case "press": Mouse(Number(1), Number(2), true); break;
+			case "press":
 			case "move": Mouse(Number(1), Number(2), true); break;
 			case "release": Mouse(Input.mousePosition.x, Input.mousePosition.y, false); break;
 			case "key":

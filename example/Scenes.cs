@@ -72,9 +72,7 @@ public static class Scenes
 		sound.BlackHoleEffect = Source(music, Sound("black hole loop", 2), 0);
 
 		NeedMoreStars need = Sprite("Need more stars", null, 512, 300, 50, 300, 100).gameObject.AddComponent<NeedMoreStars>();
-		need.CenterOne = Sprite("Need centre digit", need.gameObject, 0, 0, 10, 30, 40);
-		need.ImgOne = Sprite("Need first digit", need.gameObject, -15, 0, 10, 30, 40);
-		need.ImgTwo = Sprite("Need second digit", need.gameObject, 15, 0, 10, 30, 40);
+		(need.CenterOne, need.ImgOne, need.ImgTwo) = Number("Need", need.gameObject, 0);
 
 		StartMeny meny = Obj("Meny").AddComponent<StartMeny>();
 		meny.Startmeny = StartMenu();
@@ -130,9 +128,7 @@ public static class Scenes
 				pick.ImgStar1 = Sprite("Star 1", button.gameObject, -30, -60, 6, 30, 30);
 				pick.ImgStar2 = Sprite("Star 2", button.gameObject, 0, -60, 6, 30, 30);
 				pick.ImgStar3 = Sprite("Star 3", button.gameObject, 30, -60, 6, 30, 30);
-				pick.CenterOne = Sprite("Centre digit", button.gameObject, 0, 0, 10, 30, 40);
-				pick.ImgOne = Sprite("First digit", button.gameObject, -15, 0, 10, 30, 40);
-				pick.ImgTwo = Sprite("Second digit", button.gameObject, 15, 0, 10, 30, 40);
+				(pick.CenterOne, pick.ImgOne, pick.ImgTwo) = Number("Level " + (level + 1), button.gameObject, 0);
 				pick.Background = Sprite("Button background", button.gameObject, 0, 0, 7, 110, 110);
 			}
 		}
@@ -142,9 +138,7 @@ public static class Scenes
 		slider.Value = new List<float> { 0, 290, 580 };
 
 		WhatScore score = Obj("Total stars", picker, 380, 250).AddComponent<WhatScore>();
-		score.CenterOne = Sprite("Total centre digit", score.gameObject, 0, 0, 10, 30, 40);
-		score.ImgOne = Sprite("Total first digit", score.gameObject, -15, 0, 10, 30, 40);
-		score.ImgTwo = Sprite("Total second digit", score.gameObject, 15, 0, 10, 30, 40);
+		(score.CenterOne, score.ImgOne, score.ImgTwo) = Number("Total", score.gameObject, 0);
 		score.Ett = Sprite("Total digit 1", score.gameObject, -30, 0, 10, 30, 40);
 		score.Tva = Sprite("Total digit 2", score.gameObject, 0, 0, 10, 30, 40);
 		score.Tre = Sprite("Total digit 3", score.gameObject, 30, 0, 10, 30, 40);
@@ -309,15 +303,17 @@ public static class Scenes
 		done.NewBest = Sprite("New best", g, 200, 30, 91, 100, 40).gameObject;
 		WhatLevel level = g.AddComponent<WhatLevel>();
 		level.Nr = Digits();
-		level.CenterOne = Sprite("Level centre digit", g, 0, 160, 10, 30, 40);
-		level.ImgOne = Sprite("Level first digit", g, -15, 160, 10, 30, 40);
-		level.ImgTwo = Sprite("Level second digit", g, 15, 160, 10, 30, 40);
+		(level.CenterOne, level.ImgOne, level.ImgTwo) = Number("Level", g, 160);
 		done.WL = level;
 		GameButton<NextLevel>("Next button", g, camera, Anchor(true, true, false, false), 150, -150, 120, 60);
 		GameButton<RestarB>("Restart button", g, camera, Anchor(true, true, false, false), 0, -150, 120, 60);
 		GameButton<GoToMeny>("Menu button", g, camera, Anchor(true, true, false, false), -150, -150, 120, 60);
 		return done;
 	}
+
+	/// <summary>A one- or two-digit number: the centred digit, then the first and second digits.</summary>
+	static (tk2dSprite, tk2dSprite, tk2dSprite) Number(string name, GameObject parent, float y) => (
+		Sprite(name + " centre digit", parent, 0, y, 10, 30, 40), Sprite(name + " first digit", parent, -15, y, 10, 30, 40), Sprite(name + " second digit", parent, 15, y, 10, 30, 40));
 
 	static List<tk2dSprite> Row(string name, GameObject parent, float y, int id) => new List<tk2dSprite> {
 		Sprite(name + " 1", parent, -40, y, id, 30, 40), Sprite(name + " 2", parent, 0, y, id, 30, 40), Sprite(name + " 3", parent, 40, y, id, 30, 40) };
