@@ -234,8 +234,8 @@ public static class Scenes
 		damp.Follow = player;
 		damp.Offcet = new Vector3(512, 300, 0);
 		damp.dampTime = 0.3f;
-		tk2dSprite background = Sprite("Background", damp.gameObject, 0, 0, 70, 1024, 600);
-		background.gameObject.AddComponent<BackGround>().Img = new Vector2(1024, 600);
+		tk2dSprite background = Sprite("Background", damp.gameObject, 0, 0, 70, 1280, 750);
+		background.gameObject.AddComponent<BackGround>().Img = new Vector2(1280, 750);
 		CheckImg world = background.gameObject.AddComponent<CheckImg>();
 		world.ImgWorldOne = 70;
 		world.ImgWorldTwo = 71;

@@ -106,11 +106,13 @@ if(Score > 0){
 	/// <summary>
 	/// Nr maps a digit to a sprite id and needs 10 entries. Digits are read from the text: "7.5"
 	/// gives 0,7,5 and "12.3" gives 1,2,3. A whole "7" gives 0,7,0, and a negative time keeps the
-	/// previous digits.
+	/// previous digits. A time of 100 or more shows 99.9.
 	/// </summary>
 	void SettNr(float time){
 		
-		
+		if(time >= 100){
+			time = 99.9f;
+		}
 		temp = time.ToString();
 		
 

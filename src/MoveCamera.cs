@@ -9,7 +9,7 @@ public class MoveCamera : MonoBehaviour {
 	
 	/// <summary>
 	/// Restores the picker page from the saved last level: the first page whose LevelsOnState entry
-	/// is greater than it; if none is, State keeps the raw level value.
+	/// is greater than it; if none is, the last page.
 	/// </summary>
 	void Awake () {
 		
@@ -23,6 +23,9 @@ public class MoveCamera : MonoBehaviour {
 			if(LevelsOnState[i]>State){
 				State = i; break;
 			}
+		}
+		if(State >= LevelsOnState.Count){
+			State = LevelsOnState.Count - 1;
 		}
 		
 		

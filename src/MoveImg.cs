@@ -51,6 +51,7 @@ public class MoveImg : MonoBehaviour {
 		if(i==1){
 			transform.localPosition = Vector3.zero;
 			GoTo = Vector3.zero;
+			Center = false;
 			
 			CurrentState = 1;
 		}
@@ -58,6 +59,7 @@ public class MoveImg : MonoBehaviour {
 		if(i==2){
 			transform.localPosition = StartPos + dir*1000;
 			GoTo = StartPos + dir*1000;
+			Center = false;
 			
 			CurrentState = 2;
 			

@@ -83,11 +83,14 @@ public class Timer : MonoBehaviour {
 	
 	/// <summary>
 	/// The timer text must contain a decimal digit. "4.5" shows 0,4,5 and "12.3" shows 1,2,3. A
-	/// timer at or below 0 keeps the previous digits.
+	/// timer at or below 0 keeps the previous digits, and one of 100 or more shows 99.9.
 	/// </summary>
 	void TimerUpdate(){
 		
 		temp = GameHelper.MS.Timer.ToString();
+		if(GameHelper.MS.Timer >= 100){
+			temp = (99.9f).ToString();
+		}
 
 		
 		if(GameHelper.MS.Timer > 0){

@@ -184,6 +184,12 @@ public class GameTests : GameTest
 		Play("click 512 150", "wait 4");
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelS0"));
 		Assert.Equal(best, PlayerPrefs.GetFloat("LevelTime0"));
+
+		Play("click 512 150", "wait 0.1");
+		GameHelper.MS.Timer = 100.5f;
+		Play("wait 4");
+		Assert.Equal(new[] { 19, 19, 19 }, done.tiden.Select(s => s.spriteId));
+		Assert.Equal(19, Find<tk2dSprite>("Time digit 3").spriteId);
 	}
 
 	[Fact]
@@ -272,6 +278,7 @@ public class GameTests : GameTest
 		Play("wait 0.2");
 		Assert.NotEqual(alpha, glow.color.a);
 		Assert.Equal(Find("Background holder").transform.position + new Vector3(512, 300, 0), Find("Background").transform.position);
+		Assert.Equal(512, Find<tk2dSprite>("Background").GetBounds().extents.x);
 		Vector3 cloud = Find("Star cloud").transform.position;
 		Assert.Equal(new Vector3(512, 300, 0) + Camera * 0.5f, cloud);
 		Vector3 comet = Find("Circling comet").transform.position;

@@ -151,6 +151,10 @@ public class MenuTests : GameTest
 		Assert.Equal(0, pages.State);
 		Assert.True(Vector3.Distance(new Vector3(362, 450, 0), Find("Level 1 button").transform.position) < 10);
 		Assert.True(Find("Level 3 button").transform.localScale.x > 5);
+
+		PlayerPrefs.SetInt("LastLevel", 6);
+		Picker();
+		Assert.Equal(2, Find<MoveCamera>("Main Camera").State);
 	}
 
 	[Fact]
