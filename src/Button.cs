@@ -123,7 +123,7 @@ public class Button : MonoBehaviour {
 		if (!KHelp.CheckRange(transform.position.y, Input.mousePosition.y + GSettings.MouseStartPos.y, ImgSize.y, GSettings.MouseScale.y))
 			return false;
 
-		Instantiate((Object)RunObj);
+		Instantiate(RunObj);
 		return true;
 	}
 
@@ -138,7 +138,7 @@ public class Button : MonoBehaviour {
         if (!KHelp.CheckRange(transform.position.y - CamPos.transform.position.y, Input.mousePosition.y + GSettings.MouseStartPos.y, ImgSize.y, GSettings.MouseScale.y))
 			return false;
 
-		Instantiate((Object)RunObj);
+		Instantiate(RunObj);
 		return true;
 	}
 }

@@ -69,7 +69,7 @@ public class GuiImg2 : MonoBehaviour {
 		if (!KHelp.CheckRange(transform.position.y, Input.mousePosition.y, ImgSize.y, GSettings.MouseScale.y))
 			return;
 		
-		Instantiate((Object)RunObj);
+		Instantiate(RunObj);
 	}
 
 	void CheckCamDis()
@@ -79,6 +79,6 @@ public class GuiImg2 : MonoBehaviour {
         if (!KHelp.CheckRange(transform.position.y - CamPos.transform.position.y, Input.mousePosition.y, ImgSize.y, GSettings.MouseScale.y))
 			return;
 
-		Instantiate((Object)RunObj);
+		Instantiate(RunObj);
 	}
 }

@@ -13,7 +13,7 @@ public class KButton : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Hit size is the sprite bounds' half extents shrunk by ChangeImgSize; z is dropped.
-		ImgSize = (Vector2)(GetComponent<tk2dSprite>().GetBounds().extents - ChangeImgSize);
+		ImgSize = GetComponent<tk2dSprite>().GetBounds().extents - ChangeImgSize;
 		StartScale = GetComponent<tk2dSprite>().scale;
 	}
 	

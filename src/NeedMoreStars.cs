@@ -66,18 +66,18 @@ public class NeedMoreStars : MonoBehaviour {
 		
 		S = true;
 		SettNr(need);
-		((MeshRenderer)ImgOne.gameObject.GetComponent<MeshRenderer>()).enabled = true;
-		((MeshRenderer)ImgTwo.gameObject.GetComponent<MeshRenderer>()).enabled = true;
-		((MeshRenderer)CenterOne.gameObject.GetComponent<MeshRenderer>()).enabled = true;
+		ImgOne.gameObject.GetComponent<MeshRenderer>().enabled = true;
+		ImgTwo.gameObject.GetComponent<MeshRenderer>().enabled = true;
+		CenterOne.gameObject.GetComponent<MeshRenderer>().enabled = true;
 					
 					// One digit uses the centre sprite and two digits use the pair, so need is
 					// expected to be 0 to 99.
 					if(need <= 9){
 					CenterOne.spriteId = one;
-					((MeshRenderer)ImgOne.gameObject.GetComponent<MeshRenderer>()).enabled = false;
-					((MeshRenderer)ImgTwo.gameObject.GetComponent<MeshRenderer>()).enabled = false;
+					ImgOne.gameObject.GetComponent<MeshRenderer>().enabled = false;
+					ImgTwo.gameObject.GetComponent<MeshRenderer>().enabled = false;
 					}else{
-					((MeshRenderer)CenterOne.gameObject.GetComponent<MeshRenderer>()).enabled = false;
+					CenterOne.gameObject.GetComponent<MeshRenderer>().enabled = false;
 					
 					
 					ImgOne.spriteId = one;
