@@ -30,10 +30,9 @@ public class Button : MonoBehaviour {
 		StartScale = GetComponent<tk2dSprite>().scale;
 		if (ScaleOffcet)
 		{
-			float w = GSettings.Screen.x;
 			// Offsets are authored for a 1024-wide screen; at 2048 wide, value is 2 and every
 			// offset doubles.
-			value = w / 1024;
+			value = GSettings.Screen.x / 1024;
 		}
 		// Converts the authored size into half extents for the hit test; at scale 320 and
 		// ImgSize.x 200 this gives 100.

@@ -40,7 +40,6 @@ public class CamFollow : MonoBehaviour {
 	/// </summary>
 	void SmothCam()
 	{
-		tempTime = Time.deltaTime;
 		tempTime = 0.02f;
 		MoveToPos = Follow.transform.position - Offcet;
 		if (Follow.Grav > 0)

@@ -86,9 +86,6 @@ public class EnemyFly : MonoBehaviour {
 			Fly = false;
 			ASprite.gameObject.active = false;
 		}
-		else
-		{
-		}
 	}
 	
 	float CheckDis(float A, float B)

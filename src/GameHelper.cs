@@ -87,7 +87,7 @@ public static class GameHelper {
 	public static void RestartDebugPos(){
 				
 		Restart();
-		GamePlayer.SettPos(GameHelper.MS.TempStartPos.transform.position);
+		GamePlayer.SettPos(MS.TempStartPos.transform.position);
 		
 	}
 	
@@ -101,7 +101,7 @@ public static class GameHelper {
 	public static Vector3 GetPara(Vector3 pos, float Value){
 		
 		
-		tempPos = pos - (((Vector3.zero-GameHelper.MS.transform.position))*(Value));
+		tempPos = pos - (Vector3.zero-MS.transform.position)*Value;
 		tempPos.z = pos.z;
 		return tempPos;
 		

@@ -15,12 +15,7 @@ public class HelpButton : MonoBehaviour {
 		C.a = 0.5f;
 
 		// The hint shows only until the stored flag is set.
-		int i = PlayerPrefs.GetInt("GameHelper", 0);
-		if (i == 0)
-		{
-			
-		}
-		else
+		if (PlayerPrefs.GetInt("GameHelper", 0) != 0)
 		{
 			Destroy(gameObject);
 		}

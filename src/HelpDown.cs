@@ -6,8 +6,7 @@ public class HelpDown : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<tk2dSprite>();
-		float w = GSettings.Screen.x;
-		value = w / 1024;
+		value = GSettings.Screen.x / 1024;
 		// Only the width scales with screen width, relative to 1024.
 		img.scale = new Vector3(320 * value, 320, 320);
 

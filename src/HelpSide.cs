@@ -4,9 +4,7 @@ public class HelpSide : MonoBehaviour {
 	public bool Left;
 	// Use this for initialization
 	void Start () {
-		float value;
-		float w = GSettings.Screen.x;
-		value = w / 1024;
+		float value = GSettings.Screen.x / 1024;
 
 		Vector3 temp = transform.localPosition;
 		if (Left)

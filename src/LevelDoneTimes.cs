@@ -24,7 +24,6 @@ public class LevelDoneTimes : MonoBehaviour {
 	
 	
 	void Awake(){
-		StartPos = new Vector3();
 		StartPos = transform.localPosition;
 		
 	// The panel is parked far off-screen instead of disabled, and Sett restores the saved local

@@ -43,7 +43,7 @@ public class MoveItem : MonoBehaviour {
 			Current = Closet = CamMove.State;
 			temp = transform.position;
 			// Value must have an entry for every possible CamMove.State, or this indexing throws.
-			temp.x = Value[CamMove.State] + Off;;
+			temp.x = Value[CamMove.State] + Off;
 			transform.position = temp;
 			Sett = true;
 			
