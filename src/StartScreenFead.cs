@@ -15,8 +15,7 @@ public class StartScreenFead : MonoBehaviour {
 	
 	void Awake(){
 	
-	// -1 is SleepTimeout.NeverSleep, which keeps the screen on.
-	Screen.sleepTimeout = -1;
+	Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	
 	}
 	void Start () {

@@ -165,6 +165,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public enum KeyCode { A, B, D, S, W, Space, Escape, UpArrow, DownArrow }
 
 	public struct Touch
