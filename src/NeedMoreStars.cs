@@ -10,8 +10,8 @@ public class NeedMoreStars : MonoBehaviour {
 	public tk2dSprite ImgTwo;
 
 
-	bool S;
-	bool L;
+	bool Showing;
+	bool FeadingOut;
 	// Use this for initialization
 	void Start () {
 	
@@ -32,20 +32,20 @@ public class NeedMoreStars : MonoBehaviour {
 	
 		// Alpha climbs at 8 per second past 5 in about 0.63 s. It then falls at 5 per second,
 		// taking 0.8 s to get back down to 1 and 1 s to reach 0.
-		if(S){	
+		if(Showing){	
 			
-			if(!L){
+			if(!FeadingOut){
 			c.a += Time.deltaTime*8;
 			imgsprite.color = c;
 				if(c.a > 5){
-				L = true;
+				FeadingOut = true;
 				}
 			}else{
 			c.a -= Time.deltaTime*5;
 			imgsprite.color = c;
 				if(c.a < 0){
-				L = false;
-				S = false;
+				FeadingOut = false;
+				Showing = false;
 				}
 			}
 			
@@ -60,11 +60,11 @@ public class NeedMoreStars : MonoBehaviour {
 	public void Sett(int need){
 		
 		// Calls are ignored while a popup is still showing.
-		if(S){
+		if(Showing){
 			return;
 		}
 		
-		S = true;
+		Showing = true;
 		SettNr(need);
 		ImgOne.gameObject.GetComponent<MeshRenderer>().enabled = true;
 		ImgTwo.gameObject.GetComponent<MeshRenderer>().enabled = true;
